@@ -25,6 +25,14 @@ login() { rm -f "$t/jar"; post default.aspx ibtnLg "txtStuNo=$1" "txtStuName=$2"
 login 1001 张三
 check "login goes on to confirm.aspx" 'has "Location: /confirm.aspx"'
 check "login is recorded, no IP bound" '[ "$(db "select loginIP, loginHost, lockIP is null from tb_ksCcToStu where stuID = 1")" = "127.0.0.1|pc1|1" ]'
+get confirm.aspx
+check "confirm.aspx shows the card, leads to wait.aspx" 'has "src=\"showPhoto.aspx\"" && has "href=\"wait.aspx\""'
+get wait.aspx
+check "wait.aspx shows start and instructions" 'has "开考时间：09:00:00" && has "\"01-02-2030 09:00:00\"" && has "第一条<br/>第二条"'
+post wait.aspx ibtnStart
+check "start goes on to main.aspx" 'has "Location: /main.aspx"'
+rm -f "$t/jar"; get wait.aspx
+check "wait.aspx without a login goes to default.aspx" 'has "Location: /default.aspx"'
 
 db "update tb_option set isAutoBindIP = true"
 login 1002 李四
