@@ -27,6 +27,8 @@ check "login goes on to confirm.aspx" 'has "Location: /confirm.aspx"'
 check "login is recorded, no IP bound" '[ "$(db "select loginIP, loginHost, lockIP is null from tb_ksCcToStu where stuID = 1")" = "127.0.0.1|pc1|1" ]'
 get confirm.aspx
 check "confirm.aspx shows the card, leads to wait.aspx" 'has "src=\"showPhoto.aspx\"" && has "href=\"wait.aspx\""'
+get showPhoto.aspx
+check "showPhoto.aspx without a photo" 'has ">1001<" && has ">张三<" && has "src=\"images/nophoto.jpg\""'
 get wait.aspx
 check "wait.aspx shows start and instructions" 'has "开考时间：09:00:00" && has "\"01-02-2030 09:00:00\"" && has "第一条<br/>第二条"'
 post wait.aspx ibtnStart
@@ -34,9 +36,16 @@ check "start goes on to main.aspx" 'has "Location: /main.aspx"'
 rm -f "$t/jar"; get wait.aspx
 check "wait.aspx without a login goes to default.aspx" 'has "Location: /default.aspx"'
 
+get "showCzt.aspx?id=1"
+check "showCzt.aspx shows the question" 'has "<body><p>打开 <b>a.doc</b></p></body>"'
+get "showCzt.aspx?id=1%20or%201=1"
+check "showCzt.aspx shows none for an id that is no number" 'has "<body></body>"'
+
 db "update tb_option set isAutoBindIP = true"
 login 1002 李四
 check "isAutoBindIP binds the login IP" '[ "$(db "select lockIP from tb_ksCcToStu where stuID = 2")" = 127.0.0.1 ]'
+get showPhoto.aspx
+check "showPhoto.aspx with a photo" 'has "src=\"upload/stuPhotos/li.jpg\""'
 
 refused() { login "$1" "$2"; want="<script type=\"text/javascript\">alert('$3"; check "refused $1 $2: $3" 'has "$want" && ! has Location:'; }
 refused "" 张三 请填写好准考证号
